@@ -15,26 +15,25 @@ public class AccentRotationTaskTests
         File.WriteAllText("registry/Wallpaper", "../../../wallpaper.png");
         File.WriteAllText("registry/AccentColor", "");
         new ObsaRel.AccentRotationTask().Run(null);
-        return File.ReadAllText("registry/AccentColor");
+        return File.ReadAllText("registry/AccentColor") + " " + File.ReadAllText("settings/LastQueueIndex");
     }
 
     [Fact]
     public void Queue()
     {
-        Assert.Equal("0000FF", Run("False", "False", 2));
-        Assert.Equal("0", File.ReadAllText("settings/LastQueueIndex"));
-        Assert.Equal("FF0000", Run("False", "False", 5));
+        Assert.Equal("00FF00 2", Run("False", "False", 1));
+        Assert.Equal("FF0000 0", Run("False", "False", 5));
     }
 
     [Fact]
     public void Random()
     {
-        Assert.Matches("^[0-9A-F]{6}$", Run("True", "False", 0));
+        Assert.NotEqual(Run("True", "False", 1), Run("True", "False", 1));
     }
 
     [Fact]
     public void Wallpaper()
     {
-        Assert.Equal("141E28", Run("False", "True", 0));
+        Assert.Equal("141E28 1", Run("False", "True", 1));
     }
 }
