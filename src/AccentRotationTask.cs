@@ -42,7 +42,7 @@ namespace ObsaRel
                     entry = queue[0];
                 }
 
-                global::PersonalizationHelper.PhoneAccentSetter(global::System.Convert.ToByte(entry.AccentColor.Color.R), global::System.Convert.ToByte(entry.AccentColor.Color.B), global::System.Convert.ToByte(entry.AccentColor.Color.G));
+                global::PersonalizationHelper.PhoneAccentSetter(entry.AccentColor.Color.R, entry.AccentColor.Color.B, entry.AccentColor.Color.G);
                 // Wraps after the last entry: with three entries, index 2 is used and 0 is stored
                 // for the next run.
                 if (index < (queue.Count - 1))
