@@ -10,13 +10,13 @@ namespace ObsaRel
                 global::System.Random random = new global::System.Random();
                 // Next excludes its upper bound, so each channel is 0 to 254 and always fits a
                 // byte.
-                int ran = random.Next(0, 255);
-                int ran2 = random.Next(0, 255);
-                int ran3 = random.Next(0, 255);
+                int red = random.Next(0, 255);
+                int green = random.Next(0, 255);
+                int blue = random.Next(0, 255);
 
                 // Every PhoneAccentSetter call in this method passes red, blue, green in that
                 // order.
-                global::PersonalizationHelper.PhoneAccentSetter(global::System.Convert.ToByte(ran), global::System.Convert.ToByte(ran3), global::System.Convert.ToByte(ran2));
+                global::PersonalizationHelper.PhoneAccentSetter(global::System.Convert.ToByte(red), global::System.Convert.ToByte(blue), global::System.Convert.ToByte(green));
             }
             else
             {
